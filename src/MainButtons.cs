@@ -16,9 +16,9 @@ public MainButtons () {
 
 }
 	/// <summary>
-	/// This has no body, so a button wired here does nothing.
+	/// Starts the game as the main menu's "play" does.
 	/// </summary>
 	public void Btn_Play() {
-
+		Application.LoadLevel (1);
 	}
 }
