@@ -24,6 +24,7 @@ Scenes.Tap (GameObject.Find ("Level1"));
 
 // Level 1: the briefing types, then the drive; the UI buttons send their messages to the camera.
 Scenes.Frames (60);
+Debug.Log ("[example] briefing: " + GameObject.FindWithTag ("controllsCamera").GetComponent<Missions> ().text.text);
 GameObject camera = Camera.main.gameObject;
 camera.SendMessage ("Btn_Play");
 Scenes.Frames (5);

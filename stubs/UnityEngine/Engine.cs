@@ -99,8 +99,9 @@ namespace UnityEngine
 		public static void LoadLevel (int index) { pending = index; }
 		public static void LoadLevel (string name)
 		{
-			if (Array.IndexOf (levels, name) < 0) Debug.Log ("Level '" + name + "' is not in the build list");
-			else LoadLevel (Array.IndexOf (levels, name));
+			int index = Array.IndexOf (levels, name);
+			if (index < 0) Debug.Log ("Level '" + name + "' is not in the build list");
+			else LoadLevel (index);
 		}
 
 		internal static void LoadPending ()
