@@ -6,11 +6,9 @@ Scenes.Register ();
 Application.LoadLevel (0);
 Engine.Frame ();
 
-// Main menu: the ads are set up; the pointer on exit opens the prompt and "no" closes it.
-Scenes.Point (GameObject.Find ("exit"));
-Engine.Frame ();
-Scenes.Point (GameObject.Find ("no"));
-Engine.Frame ();
+// Main menu: the ads are set up; a tap on exit opens the prompt and "no" closes it.
+Scenes.Tap (GameObject.Find ("exit"));
+Scenes.Tap (GameObject.Find ("no"));
 Scenes.Tap (GameObject.Find ("play"));
 
 // Vehicle selection: browse right and back, then go on.

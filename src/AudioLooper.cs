@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Play() restarts the clip on every frame, so it sounds again from the start each time.
+/// Play() starts the clip again whenever it has ended, so it loops.
 /// </summary>
 public class AudioLooper : MonoBehaviour {
 	// Use this for initialization
@@ -11,6 +11,6 @@ public class AudioLooper : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		transform.audio.Play();
+		if (!transform.audio.isPlaying) transform.audio.Play();
 	}
 }

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class MoveRotor : MonoBehaviour {
-	public Vector3 rotationSpeed;
+	public Vector3 rotationSpeed = new Vector3(0,40000,0);
 	// Use this for initialization
 	void Start () {
 	
@@ -9,7 +9,7 @@ public class MoveRotor : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Spins at a fixed 40000 degrees per second about local Y, independent of frame rate.
-		transform.Rotate (new Vector3(0,40000,0) * Time.deltaTime);
+		// Spins rotationSpeed degrees per second, independent of frame rate.
+		transform.Rotate (rotationSpeed * Time.deltaTime);
 	}
 }

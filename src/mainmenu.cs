@@ -90,9 +90,7 @@ public class mainmenu : GssAdSdk.GSSNetworkHandlerDelegate
 				
 			}
 			
-			// This check is outside the mouse-down test, so simply hovering over the exit button
-			// opens the dialog.
-			if(hit.collider.gameObject==exit){
+			if(Input.GetMouseButtonDown (0) && hit.collider.gameObject==exit){
 				dialogexit.SetActive(true);
                 if (Application.platform == RuntimePlatform.Android || (Application.platform == RuntimePlatform.IPhonePlayer && ispaid == false))
                 {
@@ -108,17 +106,17 @@ public class mainmenu : GssAdSdk.GSSNetworkHandlerDelegate
 				fb.SetActive(false);
 			}
 			
-			if(hit.collider.gameObject==yes){
+			if(Input.GetMouseButtonDown (0) && hit.collider.gameObject==yes){
 				Application.Quit();
 				
 			}
 			
-			if(hit.collider.name=="icon"){
+			if(Input.GetMouseButtonDown (0) && hit.collider.name=="icon"){
 				Application.OpenURL (""+MiniADdIcon_script.miniicon_url);
 			}
 			
 			
-			if(hit.collider.gameObject==no){
+			if(Input.GetMouseButtonDown (0) && hit.collider.gameObject==no){
 				Debug.Log("quit");
 				icon2.SetActive(false);
 				icon1.SetActive(true);

@@ -13,14 +13,20 @@ public class MenuTests : GameTest
 		Assert.Equal (1, Count ("[ads] initBanner banner"));
 		Assert.True (TenlogixAds.tenlogixAdsSdk_initialized);
 		Assert.Equal (1, Count ("[ads] showBanner"));
+		Scenes.Point (menu.icon2);
+		Engine.Frame ();
 		Scenes.Tap (menu.icon2);
 		Assert.Equal (1, Count ("[url] \n"));
 		Scenes.Point (menu.exit);
 		Engine.Frame ();
+		Assert.False (menu.dialogexit.activeSelf);
+		Scenes.Tap (menu.exit);
 		Assert.True (menu.dialogexit.activeSelf);
 		Assert.False (menu.play.activeSelf);
 		Scenes.Point (menu.no);
 		Engine.Frame ();
+		Assert.True (menu.dialogexit.activeSelf);
+		Scenes.Tap (menu.no);
 		Assert.False (menu.dialogexit.activeSelf);
 		Assert.True (menu.play.activeSelf);
 		Scenes.Tap (menu.moreapps);
@@ -33,9 +39,10 @@ public class MenuTests : GameTest
 		Assert.True (menu.dialogexit.activeSelf);
 		Scenes.Point (menu.yes);
 		Engine.Frame ();
+		Assert.Equal (0, Count ("[quit]"));
+		Scenes.Tap (menu.yes);
 		Assert.Equal (1, Count ("[quit]"));
-		Scenes.Point (menu.no);
-		Engine.Frame ();
+		Scenes.Tap (menu.no);
 		Scenes.Tap (menu.play);
 		Assert.Equal (1, Application.loadedLevel);
 	}

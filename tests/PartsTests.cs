@@ -153,11 +153,13 @@ public class PartsTests : GameTest
 	}
 
 	[Fact]
-	public void LooperPlaysEveryFrame ()
+	public void LooperPlaysTheClipAgainWhenItEnds ()
 	{
-		Make<AudioLooper> ("engine").AddComponent<AudioSource> ();
-		Engine.Frame ();
-		Engine.Frame ();
+		AudioSource source = Make<AudioLooper> ("engine").AddComponent<AudioSource> ();
+		source.clip = new AudioClip ();
+		source.clip.length = 1;
+		Time.unscaledDeltaTime = 0.3f;
+		Scenes.Frames (5);
 		Assert.Equal (2, Count ("[sound] engine plays"));
 	}
 

@@ -102,11 +102,21 @@ namespace UnityEngine
 		public string text = "";
 	}
 
-	public class AudioClip : Object { }
+	public class AudioClip : Object
+	{
+		/// <summary>Seconds; placeholder clips are silent and end at once.</summary>
+		public float length;
+	}
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public void Play () { Debug.Log ("[sound] " + name + " plays " + clip); }
+		float end = float.MinValue;
+		public bool isPlaying { get { return Time.time < end; } }
+		public void Play ()
+		{
+			end = Time.time + (clip == null ? 0 : clip.length);
+			Debug.Log ("[sound] " + name + " plays " + clip);
+		}
 		public void PlayOneShot (AudioClip clip) { Debug.Log ("[sound] " + name + " plays " + clip + " once"); }
 	}
 	public class Animation : Behaviour
