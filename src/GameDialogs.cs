@@ -134,7 +134,7 @@ public class GameDialogs : GSSNetworkHandlerDelegate {
             Hundredpoint.animation.Play("popUP");
             // The reward goes both to the saved "Cash" key and to the static session counter. For
             // example, a saved 250 becomes 350.
-            PlayerPrefs.SetInt("Cash", PlayerPrefs.GetInt("Cash")+(int)100);
+            PlayerPrefs.SetInt("Cash", PlayerPrefs.GetInt("Cash")+100);
             
 
             cash += 100;

@@ -28,6 +28,6 @@ public class spritRender : MonoBehaviour {
         missions.SetActive(true);
 		Debug.Log ("This is mission sprite");
 		TimeController.isGamePaused = true;
-		(GameObject.FindWithTag ("controllsCamera").GetComponent<Missions> ()).enabled = true;
+		GameObject.FindWithTag ("controllsCamera").GetComponent<Missions> ().enabled = true;
 	}
 }
