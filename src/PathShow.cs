@@ -13,8 +13,7 @@ public class PathShow : MonoBehaviour {
             // child. Children A, B, C give A–B and B–C.
             if (i > 1 && AllPaths[i] != transform)
             {
-                int previous = i - 1;
-                Gizmos.DrawLine(AllPaths[previous].position,AllPaths[i].position);
+                Gizmos.DrawLine(AllPaths[i - 1].position,AllPaths[i].position);
             } 
         }
     }

@@ -59,22 +59,18 @@ public class targetDetection : MonoBehaviour
 			// Each hit replaces the last effect with a worse one: smoke, then sparks, then fire,
 			// then an explosion on the fourth hit, which destroys the player.
 			if (count == 1) {
-				Vector3 point = new Vector3 (transform.position.x, transform.position.y, transform.position.z);
-				 smok= (GameObject)Instantiate (smoke, point, camera.gameObject.transform.rotation);
+				 smok= (GameObject)Instantiate (smoke, transform.position, camera.transform.rotation);
 			} else if (count == 2) {
 				Destroy(smok);
-				Vector3 point = new Vector3 (transform.position.x, transform.position.y, transform.position.z);
-				 spark= (GameObject)Instantiate (sparks, point, camera.gameObject.transform.rotation);
+				 spark= (GameObject)Instantiate (sparks, transform.position, camera.transform.rotation);
 
 			} else if (count==3) {
 				Destroy(spark);
-				Vector3 point = new Vector3 (transform.position.x, transform.position.y, transform.position.z);
-				 fir= (GameObject)Instantiate (fire, point, camera.gameObject.transform.rotation);
+				 fir= (GameObject)Instantiate (fire, transform.position, camera.transform.rotation);
 			} else if (count==4)
 			{
 				Destroy(fir);
-				Vector3 point = new Vector3 (transform.position.x, transform.position.y, transform.position.z);
-				 explod= (GameObject)Instantiate (explosion, point, camera.gameObject.transform.rotation);
+				 explod= (GameObject)Instantiate (explosion, transform.position, camera.transform.rotation);
 				Destroy (myself);
 			}
 		}
