@@ -11,6 +11,6 @@ public class AudioLooper : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if (!transform.audio.isPlaying) transform.audio.Play();
+		if (!audio.isPlaying) audio.Play();
 	}
 }

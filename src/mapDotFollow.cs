@@ -14,7 +14,7 @@ public class mapDotFollow : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-        transform.position = new Vector3(target.transform.position.x, transform.position.y, target.transform.position.z);
-        transform.rotation = target.transform.rotation;
+        transform.position = new Vector3(target.position.x, transform.position.y, target.position.z);
+        transform.rotation = target.rotation;
     }
 }

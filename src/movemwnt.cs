@@ -15,7 +15,7 @@ public class movemwnt : MonoBehaviour
 	{
 		transform.position = Vector3.MoveTowards (transform.position, Target.position, 0.9f * Time.deltaTime);
 
-		transform.rotation = Target.transform.rotation;
+		transform.rotation = Target.rotation;
 
 		// LookAt runs after the copied rotation, so it decides the final facing.
 		transform.LookAt(Target);

@@ -10,14 +10,14 @@ public Material[] materials;
 		// The body renderer must have at least 11 materials, or the copy loop goes out of range.
 		materials = new Material[11];
 		for(int i=0;i<materials.Length;i++){
-			materials[i] = Body.transform.renderer.materials[i];
+			materials[i] = Body.renderer.materials[i];
 		}
 
 		// Material slot 4 is painted blue or red according to the selection flag.
 		if (!excavatorselectionscript.selection) {
-			Body.transform.renderer.materials [4].color = Color.blue;
+			Body.renderer.materials [4].color = Color.blue;
 		} else if (excavatorselectionscript.selection) {
-			Body.transform.renderer.materials [4].color = Color.red;
+			Body.renderer.materials [4].color = Color.red;
 		}
 	}
 
