@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>A level: its dialogs, the player's collisions, checkpoints, timer and briefing (J5, J7 to J11).</summary>
+/// <summary>A level: its dialogs, the player's collisions, checkpoints, timer and briefing.</summary>
 public class LevelTests : GameTest
 {
 	static GameObject Car { get { return GameObject.FindWithTag ("Car"); } }

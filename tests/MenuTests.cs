@@ -2,7 +2,7 @@ using GssAdSdk;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The main menu, the vehicle selection and the level selection (J1 to J4).</summary>
+/// <summary>The main menu, the vehicle selection and the level selection.</summary>
 public class MenuTests : GameTest
 {
 	[Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>The smaller scripts on objects of their own (J6, J12 to J20).</summary>
+/// <summary>The smaller scripts on objects of their own.</summary>
 public class PartsTests : GameTest
 {
 	static GameObject At (string name, float x, float y, float z)
